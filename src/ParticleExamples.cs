@@ -1,0 +1,15 @@
+using UnityEngine;
+/// <summary>
+/// Serializable so each entry can be edited as a field in the Inspector.
+/// </summary>
+[System.Serializable]
+public class ParticleExamples
+{
+    public string title;
+    [TextArea]
+    public string description;
+    public bool isWeaponEffect;
+    public GameObject particleSystemGO;
+    public Vector3 particlePosition;
+    public Vector3 particleRotation;
+}

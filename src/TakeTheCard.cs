@@ -1,0 +1,153 @@
+using UnityEngine;
+
+/// <summary>
+/// Card slot for the deck screen. It adds its card to the deck once unlocked, or spends coins to
+/// unlock it. Other slot classes repeat this logic.
+/// </summary>
+public class TakeTheCard : MonoBehaviour
+{
+    public GameObject MenuCard;
+    public GameObject Card;
+    public static GameObject MenuCard1;
+    public static GameObject Card1;
+    public GameObject gameObjects;
+    public bool isbying = false;
+    public bool buying = false;
+    public static bool buying2;
+    public int pruse = 0;
+    public static int pruse2;
+    public GameObject Pryse;
+    public int HandSize;
+    public Transform ListofColoda;
+    public int value = 0;
+
+
+    private void Start()
+    {
+        // These statics are shared by every instance of this class, so the last instance to run
+        // Start sets the value for all of them.
+        MenuCard1 = MenuCard;
+        Card1 = Card;
+        isbying = false;
+        buying = false;
+        // The price checks in the take methods compare against pruse2, a static, so each
+        // instance's own pruse is copied here.
+        pruse2 = pruse;
+        if (isbying == true)
+        {
+            value = 1;
+        }
+        else
+        {
+            value = 0;
+        }
+
+        // Если закрыли не сбросив данные, значит значения покупки сохранены
+        if (PlayerPrefs.HasKey("Coins"))
+        {
+            // "IsBuying" is also read and written by other slot classes, so one saved purchase
+            // marks all of them as bought.
+            if (PlayerPrefs.GetInt("IsBuying") == 0)
+            {
+                buying = false;
+            } else
+            {
+                buying = true;
+            }
+        }
+    }
+
+    int boolToInt(bool val)
+    {
+        if (val)
+        return 1;
+        else
+        return 0;
+    }
+    bool intToBool(int val)
+    {
+        if (val != 0)
+        return true;
+        else
+        return false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+        // A price of zero makes the card available without buying it.
+        if(pruse == 0)
+        {
+            isbying = true;
+        }
+        // Once bought, the slot stays unlocked, the price label is hidden, and the flag is written
+        // to PlayerPrefs every frame.
+        if (buying == true)
+        {
+            isbying = true;
+            Pryse.SetActive(false);
+            PlayerPrefs.SetInt("IsBuying", boolToInt(buying));
+        }
+        // The hand size is the number of children under the deck list, which caps the deck at six.
+        HandSize = ListofColoda.transform.childCount;
+    }
+
+    public void TakeTheCards()
+    {
+        if (HandSize < 6 && isbying == true)
+        {
+            // The -= lowers MenuFoCrds.lenOfList on every call before it is used as the index.
+            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList -= 1] != Card)
+            {
+                MenuFoCrds.CardsOfColoda.Add(gameObjects);
+
+            }
+            else
+            {
+                Debug.Log("Карта уже выбрана");
+            }
+
+        }
+        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        {
+            buying = true;
+            Fight.Coinss -= pruse;
+        }
+        else
+        {
+            Debug.Log("Нет места или денег");
+        }
+
+    }
+    public void TakeTheCardMenu()
+    {
+        if (HandSize < 6 && isbying == true)
+        {
+            // The -= lowers MenuFoCrds.lenOfMenu first, so the <= 5 check sees the lowered value.
+            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu -= 1] != Card && MenuFoCrds.lenOfMenu <= 5)
+            {
+                MenuFoCrds.MenuOfColoda.Add(gameObjects);
+                // The hand count comes from these children, so each spawned copy fills one of the
+                // six places.
+                Instantiate(MenuCard, ListofColoda.transform);
+                Card.SetActive(false);
+            }
+            else
+            {
+                Debug.Log("Карта уже выбрана");
+            }
+
+        }
+        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        {
+            buying = true;
+            Fight.Coinss -= pruse2;
+        }
+        else
+        {
+            Debug.Log("Нет места или денег");
+        }
+
+    }
+}
