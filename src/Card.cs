@@ -81,7 +81,7 @@ public class Card : MonoBehaviour
             // From here on the ZoneState == 1 check fails, so later trigger entries do nothing.
             ZoneState++;
             manaraunds -= cost;
-            if (Heilths = true)
+            if (Heilths == true)
             {
                 if (fermer)
                 {
@@ -122,7 +122,7 @@ public class Card : MonoBehaviour
                
             }
            
-            if (MANAS = true)
+            if (MANAS == true)
             {
                 if (himick)
                 {
@@ -171,7 +171,7 @@ public class Card : MonoBehaviour
                 }
                 
             }
-            if (POWER = true)
+            if (POWER == true)
             {
                 if (ptitss)
                 {

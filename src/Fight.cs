@@ -165,9 +165,9 @@ public class Fight : MonoBehaviour
 
 
         // Random.Range with ints excludes the upper bound. cardIndex is 0..5, matching the six AI
-        // cards, and actionType is 1 or 2.
+        // cards, and actionType is 1, 2 or 3.
         cardIndex = Random.Range(0, 6);
-        actionType = Random.Range(1, 3);
+        actionType = Random.Range(1, 4);
 
         countofcards = HandAI.transform.childCount; // получаем количетсво детей
 

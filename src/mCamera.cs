@@ -66,9 +66,9 @@ public class mCamera : MonoBehaviour
 
     bool IsVerticalSwipe()
     {
-        // This is true when the horizontal distance is larger. For example, dx = 10 and dy = 3
+        // This is true when the vertical distance is larger. For example, dx = 3 and dy = 10
         // takes the vertical branch and moves the camera.
-        return VerticalMoveDistance() < HorizontalMoveDistance();
+        return VerticalMoveDistance() > HorizontalMoveDistance();
     }
 
     bool SwipeDistanceCheckMet()
