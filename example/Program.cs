@@ -50,6 +50,8 @@ static class Program
                 Console.WriteLine("error: " + error);
                 continue;
             }
+            // Two frames, since Fight saves the coins a frame after they change.
+            Engine.Step(FrameTime);
             Engine.Step(FrameTime);
             Print();
         }
@@ -81,8 +83,8 @@ static class Program
     }
 
     /// <summary>
-    /// The scene. Behaviours start in the order they are added, so the deck slots read the saved
-    /// purchases before Fight, added last, takes the saved coins.
+    /// The scene. Behaviours start and update in the order they are added, so the deck slots read
+    /// the saved purchases before Fight, added near the end, takes the saved coins.
     /// </summary>
     static void Build()
     {
@@ -157,13 +159,13 @@ static class Program
             typeof(Coloda).GetField("Card" + CardNames[i]).SetValue(coloda, card.gameObject);
         }
 
+        var quality = Make("quality", game);
+        slider = quality.AddComponent<Slider>();
+        quality.AddComponent<SLIDER>().slider = slider;
         var volume = Make("volume", game);
         profile = new PostProcessProfile { settings = { new Bloom(), new ColorGrading(), new AmbientOcclusion(), new Vignette() } };
         volume.AddComponent<PostProcessVolume>().profile = profile;
         volume.AddComponent<Settings>();
-        var quality = Make("quality", game);
-        slider = quality.AddComponent<Slider>();
-        quality.AddComponent<SLIDER>().slider = slider;
         fps = Make("fpsButton", game).AddComponent<Fps>();
         fps.FPScounter = Make("fpsPanel", game);
         fps.fpsText = Label("fps", fps.FPScounter);
@@ -184,10 +186,10 @@ static class Program
         particles.AddComponent<ParticleSystem>();
         particles.AddComponent<ParticleCollision>();
 
+        fight = game.AddComponent<Fight>();
         var health = game.AddComponent<Health>();
         health.fpsText1 = Label("you", sceneThis);
         health.fpsText2 = Label("ai", sceneThis);
-        fight = game.AddComponent<Fight>();
         fight.HandAI = handAI.transform;
         fight.costText = Label("mana", sceneThis);
         fight.info = Label("total", sceneThis);
@@ -252,7 +254,7 @@ static class Program
             case "play":
                 return Child(hand, number, card => Click(card, () => Play(card.GetComponent<Card>())));
             case "wait":
-                for (int frame = 1; frame < number / FrameTime; frame++)
+                for (int frame = 0; frame < number / FrameTime; frame++)
                 {
                     Engine.Step(FrameTime);
                 }
