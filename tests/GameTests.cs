@@ -115,6 +115,27 @@ public class FightTests
         Assert.Equal("", game.Last("hand"));
     }
 
+    [Theory]
+    [InlineData("power", new[] { 8 })]
+    [InlineData("health", new[] { 3, 6 })]
+    [InlineData("mana", new[] { 5, 6, 10 })]
+    public void APlayedCardAddsOnlyTheChosenStat(string stat, int[] totals)
+    {
+        // The drawable cards have Helth 3, Power 8 and Mana 5; some double the chosen stat or add to it.
+        var game = new Game().Run(Start, stat, Game.Repeat("draw", 12), "play 1");
+        Assert.Contains(int.Parse(game.Last("total").Split(':')[1]), totals);
+    }
+
+    [Fact]
+    public void TheAiAnswersWithEachOfTheThreeStats()
+    {
+        var game = new Game().Run(Start, Game.Repeat("power\n" + Game.Repeat("draw", 4) + "\nplay 1\nwait 30", 40));
+        string[] lines = game.Output.Split('\n');
+        Assert.Contains("хп", lines);
+        Assert.Contains("сила", lines);
+        Assert.Contains("мана", lines);
+    }
+
     [Fact]
     public void ACardNeedsTheManaItCosts()
     {
@@ -198,6 +219,14 @@ public class OtherJobTests
     public void TheTvPlaysItsThreeClips()
     {
         Assert.Equal("TVAnim TVHealth TVAI", new Game().Run("tv").Last("clips"));
+    }
+
+    [Fact]
+    public void AVerticalSwipeMovesTheCameraAndASidewaysOneTurnsIt()
+    {
+        var game = new Game().Run("swipe 0 0 0 50", "swipe 0 0 50 0");
+        Assert.Equal("(0.0, 1.0, -10.0) up (0.0, 1.0, 0.0)", game.Last("camera", "swipe 0 0 50 0"));
+        Assert.Equal("(0.0, 1.0, -10.0) up (0.0, 0.9, 0.5)", game.Last("camera"));
     }
 
     [Fact]
