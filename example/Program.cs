@@ -16,6 +16,11 @@ static class Program
     static readonly string[] CardEffects = { "fermer", "himick", "vedyka", "homyak", "novich", "acvolang", "EarthSpiritEffect", "svin", "shitov", "ptitss", "SnakeEffect" };
     static readonly Type[] SlotTypes = { typeof(TakeTheCard), typeof(TakeTheCard), typeof(TakeTheCard), typeof(TakeTheCard), typeof(seven), typeof(three), typeof(CoinCardTakerA), typeof(CoinCardTakerB), typeof(CoinCardTakerC), typeof(CoinCardTakerE), typeof(CoinCardTakerG) };
     static readonly int[] SlotPrices = { 0, 0, 0, 0, 0, 0, 5, 10, 15, 20, 25 };
+    static readonly Dictionary<string, int> ArgumentCounts = new Dictionary<string, int>
+    {
+        { "take", 1 }, { "back", 0 }, { "buy", 0 }, { "unlock", 1 }, { "start", 0 }, { "health", 0 }, { "power", 0 }, { "mana", 0 }, { "draw", 0 },
+        { "play", 1 }, { "wait", 1 }, { "quality", 1 }, { "fps", 0 }, { "tv", 0 }, { "swipe", 4 }, { "spray", 0 }, { "exit", 0 },
+    };
     static readonly string[] Panels = { "SceneBack", "SceneThis", "start", "choose", "EndPanel", "Proeb", "locked1", "unlocked1", "locked2", "unlocked2", "buyPrice", "fpsPanel", "decal", "fire" };
 
     static readonly List<Text> labels = new List<Text>();
@@ -228,9 +233,10 @@ static class Program
     {
         string name = words.Length > 0 ? words[0] : "";
         float[] numbers = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).ToArray();
-        if (numbers.Any(float.IsNaN) || numbers.Length != (name == "swipe" ? 4 : name == "take" || name == "unlock" || name == "play" || name == "wait" || name == "quality" ? 1 : 0))
+        string malformed = "unknown or malformed command: " + string.Join(" ", words);
+        if (!ArgumentCounts.TryGetValue(name, out int count) || numbers.Length != count || numbers.Any(float.IsNaN))
         {
-            return "unknown or malformed command: " + string.Join(" ", words);
+            return malformed;
         }
         float number = numbers.Length > 0 ? numbers[0] : 0;
         switch (name)
@@ -278,7 +284,7 @@ static class Program
             case "exit":
                 return Click(exit.gameObject, exit.Exit);
         }
-        return "unknown or malformed command: " + string.Join(" ", words);
+        return malformed;
     }
 
     static string Child(GameObject parent, float number, Func<GameObject, string> use)
