@@ -40,7 +40,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
         }
     }
 
