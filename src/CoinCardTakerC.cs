@@ -143,7 +143,6 @@ public class CoinCardTakerC : MonoBehaviour
         else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
         {
             buying = true;
-            Fight.Coinss -= pruse2;
         }
         else
         {

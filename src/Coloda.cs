@@ -52,9 +52,9 @@ public class Coloda : MonoBehaviour
     }
     public void Update()
     {
-        // A new index from 0 to 5 is rolled every frame, since the integer Random.Range excludes
-        // the upper bound. The deck list needs at least six entries, or indexing throws.
-        RandomIndex = Random.Range(0, 6);
+        // A new index from 1 to 6 is rolled every frame, since the integer Random.Range excludes
+        // the upper bound. Index 0 holds the menu object, the six chosen cards follow it.
+        RandomIndex = Random.Range(1, 7);
         countofcards = Hand.transform.childCount;
     }
     public void OnClick()

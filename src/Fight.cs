@@ -686,7 +686,7 @@ public class Fight : MonoBehaviour
             // Whatever the outcome, control returns to the player. The chosen stat flags are
             // cleared and the round totals are reset.
             PleyerHod = true;
-            Coloda.PlayedCount = 0;
+            Coloda.PlayedCount = 1;
             AllPowerForRound = 0;
 
             Heilths = false;

@@ -18,11 +18,19 @@ public class DeckScreenTests
         var game = new Game("Coins=30").Run("take 7");
         Assert.Equal("", game.Last("deck"));
         Assert.DoesNotContain("CardPreSeven(5)", game.Last("slots").Split(' '));
-        Assert.NotEqual("30", game.Last("coins"));
-        string coins = game.Last("coins");
+        Assert.Equal("25", game.Last("coins"));
         game.Run("take 7");
         Assert.Equal("MenuSeven(Clone)", game.Last("deck"));
-        Assert.Equal(coins, game.Last("coins"));
+        Assert.Equal("25", game.Last("coins"));
+    }
+
+    [Fact]
+    public void APurchaseUnlocksOnlyItsOwnSlotAfterARestart()
+    {
+        var game = new Game("Coins=30").Run("fps", "take 7");
+        string unlocked = game.Last("slots", "take 7").Replace("CardPreSeven(5)", "CardPreSeven");
+        game.Run("fps");
+        Assert.Equal(unlocked, game.Last("slots"));
     }
 
     [Fact]
@@ -92,12 +100,20 @@ public class FightTests
     [Fact]
     public void DrawsAreTwoATurnAndTheHandHoldsSix()
     {
-        string turn = "power\n" + Game.Repeat("draw", 12);
-        var game = new Game().Run(Start, "draw", turn, "wait 30", turn, "wait 31", turn);
+        string turn = "power\n" + Game.Repeat("draw", 3);
+        var game = new Game().Run(Start, "draw", turn, "wait 30", turn, "wait 31", turn, "wait 32", turn);
         Assert.Equal("0/6", game.Last("cards", "power"));
         Assert.Equal("2/6", game.Last("cards", "wait 30"));
-        Assert.Equal("5/6", game.Last("cards", "wait 31"));
+        Assert.Equal("4/6", game.Last("cards", "wait 31"));
+        Assert.Equal("6/6", game.Last("cards", "wait 32"));
         Assert.Equal("6/6", game.Last("cards"));
+    }
+
+    [Fact]
+    public void TheSixthCardTakenCanBeDrawn()
+    {
+        var game = new Game().Run(Start, Game.Repeat("start\npower\ndraw\ndraw\nplay 1\nplay 1\nwait 30", 40));
+        Assert.Contains("CardSix(Clone)", game.Output);
     }
 
     [Fact]
@@ -117,7 +133,7 @@ public class FightTests
 
     [Theory]
     [InlineData("power", new[] { 8 })]
-    [InlineData("health", new[] { 3, 6 })]
+    [InlineData("health", new[] { 3, 5, 6 })]
     [InlineData("mana", new[] { 5, 6, 10 })]
     public void APlayedCardAddsOnlyTheChosenStat(string stat, int[] totals)
     {
@@ -142,7 +158,7 @@ public class FightTests
         var game = new Game().Run(Start, "power", Game.Repeat("draw", 12), "wait 30", "power", Game.Repeat("draw", 12), "play 1", "play 1", "play 1");
         Assert.Equal("1", game.Last("mana"));
         Assert.Equal(2, game.Last("table").Split(' ').Length);
-        Assert.Equal("3/6", game.Last("cards"));
+        Assert.Equal("2/6", game.Last("cards"));
     }
 
     [Fact]
