@@ -15,7 +15,7 @@ static class Program
     static readonly string[] CardNames = { "One", "Two", "Three", "For", "Five", "Six", "Seven", "Seven1", "Seven2", "Seven3", "Seven4" };
     static readonly string[] CardEffects = { "fermer", "himick", "vedyka", "homyak", "novich", "acvolang", "EarthSpiritEffect", "svin", "shitov", "ptitss", "SnakeEffect" };
     static readonly Type[] SlotTypes = { typeof(TakeTheCard), typeof(TakeTheCard), typeof(TakeTheCard), typeof(TakeTheCard), typeof(seven), typeof(three), typeof(CoinCardTakerA), typeof(CoinCardTakerB), typeof(CoinCardTakerC), typeof(CoinCardTakerE), typeof(CoinCardTakerG) };
-    static readonly int[] SlotPrices = { 0, 0, 0, 0, 0, 0, 5, 0, 15, 0, 25 };
+    static readonly int[] SlotPrices = { 0, 0, 0, 0, 0, 0, 5, 10, 15, 0, 25 };
     static readonly Dictionary<string, int> ArgumentCounts = new Dictionary<string, int>
     {
         { "take", 1 }, { "back", 0 }, { "buy", 0 }, { "unlock", 1 }, { "start", 0 }, { "health", 0 }, { "power", 0 }, { "mana", 0 }, { "draw", 0 },

@@ -31,8 +31,8 @@ public class CoinCardTakerC : MonoBehaviour
         Card1 = Card;
         isbying = false;
         buying = false;
-        // The price checks in the take methods compare against pruse2, a static, so each
-        // instance's own pruse is copied here.
+        // pruse2 keeps the price of the instance that ran Start last; the take methods check
+        // each slot's own pruse.
         pruse2 = pruse;
         if (isbying == true)
         {
@@ -47,7 +47,7 @@ public class CoinCardTakerC : MonoBehaviour
         if (PlayerPrefs.HasKey("Coins"))
         {
             // "IsBuying2" is used only by this class among these files, so its purchase is kept
-            // apart from the slots that share "IsBuying".
+            // apart from the other slots.
             if (PlayerPrefs.GetInt("IsBuying2") == 0)
             {
                 buying = false;
@@ -99,8 +99,8 @@ public class CoinCardTakerC : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // The -= lowers MenuFoCrds.lenOfList on every call before the list is indexed.
-            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList -= 1] != Card)
+            // Only the last entry is compared, so the card just added is not added again.
+            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList - 1] != Card)
             {
                 MenuFoCrds.CardsOfColoda.Add(gameObjects);
 
@@ -111,7 +111,7 @@ public class CoinCardTakerC : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
             Fight.Coinss -= pruse;
@@ -126,8 +126,8 @@ public class CoinCardTakerC : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // MenuFoCrds.lenOfMenu is lowered first, so the <= 5 check sees the lowered value.
-            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu -= 1] != Card && MenuFoCrds.lenOfMenu <= 5)
+            // The last entry is compared, and no card is added once the menu holds seven entries.
+            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu - 1] != Card && MenuFoCrds.lenOfMenu - 1 <= 5)
             {
                 MenuFoCrds.MenuOfColoda.Add(gameObjects);
                 // Each spawned copy adds one child to the deck list, which raises the hand count.
@@ -140,7 +140,7 @@ public class CoinCardTakerC : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
         }

@@ -30,8 +30,8 @@ public class CoinCardTakerE : MonoBehaviour
         Card1 = Card;
         isbying = false;
         buying = false;
-        // The price checks in the take methods compare against pruse2, a static, so each
-        // instance's own pruse is copied here.
+        // pruse2 keeps the price of the instance that ran Start last; the take methods check
+        // each slot's own pruse.
         pruse2 = pruse;
         if (isbying == true)
         {
@@ -45,9 +45,8 @@ public class CoinCardTakerE : MonoBehaviour
         // Если закрыли не сбросив данные, значит значения покупки сохранены
         if (PlayerPrefs.HasKey("Coins"))
         {
-            // "IsBuying" is shared with other slot classes, so a purchase saved by any of them
-            // unlocks this one too.
-            if (PlayerPrefs.GetInt("IsBuying") == 0)
+            // Each slot saves its purchase under "IsBuying" and its own object name.
+            if (PlayerPrefs.GetInt("IsBuying" + name) == 0)
             {
                 buying = false;
             }
@@ -88,7 +87,7 @@ public class CoinCardTakerE : MonoBehaviour
         {
             isbying = true;
             Pryse.SetActive(false);
-            PlayerPrefs.SetInt("IsBuying", boolToInt(buying));
+            PlayerPrefs.SetInt("IsBuying" + name, boolToInt(buying));
         }
         // The number of children under the deck list is the hand size checked against six.
         HandSize = ListofColoda.transform.childCount;
@@ -98,8 +97,8 @@ public class CoinCardTakerE : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // The -= lowers MenuFoCrds.lenOfList on every call before the list is indexed.
-            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList -= 1] != Card)
+            // Only the last entry is compared, so the card just added is not added again.
+            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList - 1] != Card)
             {
                 MenuFoCrds.CardsOfColoda.Add(gameObjects);
 
@@ -110,7 +109,7 @@ public class CoinCardTakerE : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
             Fight.Coinss -= pruse;
@@ -125,8 +124,8 @@ public class CoinCardTakerE : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // MenuFoCrds.lenOfMenu is lowered first, so the <= 5 check sees the lowered value.
-            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu -= 1] != Card && MenuFoCrds.lenOfMenu <= 5)
+            // The last entry is compared, and no card is added once the menu holds seven entries.
+            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu - 1] != Card && MenuFoCrds.lenOfMenu - 1 <= 5)
             {
                 MenuFoCrds.MenuOfColoda.Add(gameObjects);
                 // Each spawned copy adds one child to the deck list, which raises the hand count.
@@ -139,7 +138,7 @@ public class CoinCardTakerE : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
         }

@@ -30,8 +30,8 @@ public class TakeTheCard : MonoBehaviour
         Card1 = Card;
         isbying = false;
         buying = false;
-        // The price checks in the take methods compare against pruse2, a static, so each
-        // instance's own pruse is copied here.
+        // pruse2 keeps the price of the instance that ran Start last; the take methods check
+        // each slot's own pruse.
         pruse2 = pruse;
         if (isbying == true)
         {
@@ -45,9 +45,8 @@ public class TakeTheCard : MonoBehaviour
         // Если закрыли не сбросив данные, значит значения покупки сохранены
         if (PlayerPrefs.HasKey("Coins"))
         {
-            // "IsBuying" is also read and written by other slot classes, so one saved purchase
-            // marks all of them as bought.
-            if (PlayerPrefs.GetInt("IsBuying") == 0)
+            // Each slot saves its purchase under "IsBuying" and its own object name.
+            if (PlayerPrefs.GetInt("IsBuying" + name) == 0)
             {
                 buying = false;
             } else
@@ -87,7 +86,7 @@ public class TakeTheCard : MonoBehaviour
         {
             isbying = true;
             Pryse.SetActive(false);
-            PlayerPrefs.SetInt("IsBuying", boolToInt(buying));
+            PlayerPrefs.SetInt("IsBuying" + name, boolToInt(buying));
         }
         // The hand size is the number of children under the deck list, which caps the deck at six.
         HandSize = ListofColoda.transform.childCount;
@@ -97,8 +96,8 @@ public class TakeTheCard : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // The -= lowers MenuFoCrds.lenOfList on every call before it is used as the index.
-            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList -= 1] != Card)
+            // Only the last entry is compared, so the card just added is not added again.
+            if (MenuFoCrds.CardsOfColoda[MenuFoCrds.lenOfList - 1] != Card)
             {
                 MenuFoCrds.CardsOfColoda.Add(gameObjects);
 
@@ -109,7 +108,7 @@ public class TakeTheCard : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
             Fight.Coinss -= pruse;
@@ -124,8 +123,8 @@ public class TakeTheCard : MonoBehaviour
     {
         if (HandSize < 6 && isbying == true)
         {
-            // The -= lowers MenuFoCrds.lenOfMenu first, so the <= 5 check sees the lowered value.
-            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu -= 1] != Card && MenuFoCrds.lenOfMenu <= 5)
+            // The last entry is compared, and no card is added once the menu holds seven entries.
+            if (MenuFoCrds.MenuOfColoda[MenuFoCrds.lenOfMenu - 1] != Card && MenuFoCrds.lenOfMenu - 1 <= 5)
             {
                 MenuFoCrds.MenuOfColoda.Add(gameObjects);
                 // The hand count comes from these children, so each spawned copy fills one of the
@@ -139,7 +138,7 @@ public class TakeTheCard : MonoBehaviour
             }
 
         }
-        else if (HandSize < 6 && Fight.Coinss >= pruse2 && Fight.Coinss > 0)
+        else if (HandSize < 6 && Fight.Coinss >= pruse && Fight.Coinss > 0)
         {
             buying = true;
         }
