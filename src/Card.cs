@@ -115,7 +115,7 @@ public class Card : MonoBehaviour
                     
                         { SpellEffectOne.SetActive(true); }
                 }
-                else
+                else if (!fermer && !homyak)
                 {
                     AllPowerForRound += Helth;
                 }
@@ -151,7 +151,7 @@ public class Card : MonoBehaviour
                 }
                 if (vedyka)
                 {
-                    if (Health.HealthPlayer - 2 >= 0)
+                    if (Health.HealthPlayer - 3 >= 0)
                     {
                         Health.HealthPlayer -= 3;
                         AIAllStats2 -= 2;
@@ -165,7 +165,7 @@ public class Card : MonoBehaviour
                 AllPowerForRound += Mana;
                     SpellEffectOne.SetActive(true);
                 }
-                else
+                else if (!himick && !vedyka)
                 {
                     AllPowerForRound += Mana;
                 }
@@ -218,7 +218,7 @@ public class Card : MonoBehaviour
                         AllPowerForRound -= 3;
                     }
                 }
-                else
+                else if (!ptitss && !SnakeEffect && !svin)
                 {
                     AllPowerForRound += Power;
                 }

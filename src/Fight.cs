@@ -171,14 +171,17 @@ public class Fight : MonoBehaviour
 
         countofcards = HandAI.transform.childCount; // получаем количетсво детей
 
-        // These six prefabs are appended every frame. Only indices 0..5 are ever read, so those
-        // always hold Card1..Card6 in order.
-        MenuFoCrds.CardsOfColodaAI.Add(Card1);
-        MenuFoCrds.CardsOfColodaAI.Add(Card2);
-        MenuFoCrds.CardsOfColodaAI.Add(Card3);
-        MenuFoCrds.CardsOfColodaAI.Add(Card4);
-        MenuFoCrds.CardsOfColodaAI.Add(Card5);
-        MenuFoCrds.CardsOfColodaAI.Add(Card6);
+        // These six prefabs are added on the first frame only. AiHods reads indices 0..5, which
+        // hold Card1..Card6 in order.
+        if (MenuFoCrds.CardsOfColodaAI.Count == 0)
+        {
+            MenuFoCrds.CardsOfColodaAI.Add(Card1);
+            MenuFoCrds.CardsOfColodaAI.Add(Card2);
+            MenuFoCrds.CardsOfColodaAI.Add(Card3);
+            MenuFoCrds.CardsOfColodaAI.Add(Card4);
+            MenuFoCrds.CardsOfColodaAI.Add(Card5);
+            MenuFoCrds.CardsOfColodaAI.Add(Card6);
+        }
 
         // Publishes the inspector objects through the statics so the static checks in AiHods can
         // reach them.
@@ -285,20 +288,21 @@ public class Fight : MonoBehaviour
                     Debug.Log("хп");
                     AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Helth);
 
-                    // Each deeper level adds one more card while the AI is still behind.
+                    // While the AI is still behind, each deeper level shows the card just counted
+                    // and counts one more.
                     if (AIAllStats2 < AllPowerForRound)
                     {
-                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                         AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Helth);
 
                         if (AIAllStats2 < AllPowerForRound)
                         {
-                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                             AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Helth);
 
                             if (AIAllStats2 < AllPowerForRound)
                             {
-                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                                 AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Helth);
 
                                 // After the final card, exactly one of equal, greater or less
@@ -427,17 +431,17 @@ public class Fight : MonoBehaviour
 
                     if (AIAllStats2 < AllPowerForRound)
                     {
-                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                         AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Power);
 
                         if (AIAllStats2 < AllPowerForRound)
                         {
-                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                             AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Power);
 
                             if (AIAllStats2 < AllPowerForRound)
                             {
-                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                                 AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Power);
 
                                 if (AIAllStats2 == AllPowerForRound)
@@ -561,17 +565,17 @@ public class Fight : MonoBehaviour
 
                     if (AIAllStats2 < AllPowerForRound)
                     {
-                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                        Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                         AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Mana);
 
                         if (AIAllStats2 < AllPowerForRound)
                         {
-                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                            Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                             AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Mana);
 
                             if (AIAllStats2 < AllPowerForRound)
                             {
-                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)], HandAI.transform);
+                                Instantiate(MenuFoCrds.CardsOfColodaAI[cardIndex], HandAI.transform);
                                 AIAllStats2 = AIAllStats2 + (MenuFoCrds.CardsOfColodaAI[cardIndex = Random.Range(0, 6)].GetComponent<CardAI>().Mana);
 
                                 if (AIAllStats2 == AllPowerForRound)

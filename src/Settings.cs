@@ -33,11 +33,10 @@ public class Settings : MonoBehaviour
     {
         if (SLIDER.i == 4 && SLIDER.Change == true)
         {
-            // The condition itself assigns. It inverts Bloom, and the body only reassigns the same
-            // value.
-            if(_Bloom.active = !_Bloom.active) 
+            // The highest level switches Bloom on if it is off.
+            if(!_Bloom.active) 
             {
-                _Bloom.active = _Bloom.active;
+                _Bloom.active = true;
             }
             SLIDER.Change = false;
         }

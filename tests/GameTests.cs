@@ -133,13 +133,15 @@ public class FightTests
 
     [Theory]
     [InlineData("power", new[] { 8 })]
-    [InlineData("health", new[] { 3, 5, 6 })]
-    [InlineData("mana", new[] { 5, 6, 10 })]
-    public void APlayedCardAddsOnlyTheChosenStat(string stat, int[] totals)
+    [InlineData("health", new[] { 1, 3 })]
+    [InlineData("mana", new[] { 5, 6 })]
+    public void APlayedCardAddsOnlyTheChosenStatOnce(string stat, int[] totals)
     {
-        // The drawable cards have Helth 3, Power 8 and Mana 5; some double the chosen stat or add to it.
-        var game = new Game().Run(Start, stat, Game.Repeat("draw", 12), "play 1");
-        Assert.Contains(int.Parse(game.Last("total").Split(':')[1]), totals);
+        // The deck's cards have Helth 3, Power 8 and Mana 5; homyak's heal costs the round 2 and novich adds 1.
+        var game = new Game().Run("take 1\ntake 2\ntake 3\ntake 4\ntake 5\ntake 10\nstart", Game.Repeat("start\n" + stat + "\ndraw\ndraw\nplay 1\nwait 30", 40));
+        var shown = game.Output.Split('\n').Where(l => l.StartsWith("total: ")).Select(l => int.Parse(l.Split(':')[2])).Where(t => t != 0).ToHashSet();
+        Assert.NotEmpty(shown);
+        Assert.Subset(totals.ToHashSet(), shown);
     }
 
     [Fact]
@@ -214,11 +216,12 @@ public class OtherJobTests
     [Fact]
     public void TheQualitySliderSwitchesTheEffects()
     {
-        var game = new Game().Run("quality 3", "quality 4", "quality 2", "quality 0", "quality 1");
+        var game = new Game().Run("quality 3", "quality 4", "quality 2", "quality 0", "quality 1", "fps", "quality 4");
         Assert.Equal("Bloom off ColorGrading on AmbientOcclusion on Vignette on", game.Last("effects", "quality 4"));
         Assert.Equal("Bloom on ColorGrading on AmbientOcclusion on Vignette on", game.Last("effects", "quality 2"));
         Assert.Equal("Bloom on ColorGrading on AmbientOcclusion off Vignette on", game.Last("effects", "quality 0"));
         Assert.Equal("Bloom on ColorGrading on AmbientOcclusion off Vignette off", game.Last("effects", "quality 1"));
+        Assert.Equal("Bloom on ColorGrading off AmbientOcclusion off Vignette on", game.Last("effects", "fps"));
         Assert.Equal("Bloom on ColorGrading off AmbientOcclusion off Vignette on", game.Last("effects"));
     }
 
