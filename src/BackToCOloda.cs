@@ -26,10 +26,8 @@ public class BackToCOloda : MonoBehaviour
     }
     public void BadcktoColoda()
     {
-        float i = 0;
         foreach (Transform card in parent)
         {
-            i++;
         
             // Hidden cards are shown again only while the hand holds at least one card.
             if (hand.transform.childCount>= 1 && !card.gameObject.activeSelf)

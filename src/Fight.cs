@@ -722,7 +722,7 @@ public class Fight : MonoBehaviour
             Health.HealthPlayer = 25;
             // The reward goes into Coinss so that the next Update carries it into Coins and the
             // saved value.
-            Coinss = (int)Coinss + (int)Add;
+            Coinss = Coinss + Add;
             anim.Play("end");
             EndPanel.SetActive(true);
             TablePL.LossPL();
