@@ -43,15 +43,14 @@ public class Settings : MonoBehaviour
 
         if(SLIDER.i == 3 && SLIDER.Change == true)
         {          
-                // Assigning a value to itself keeps the current state and tests it. If Bloom is
-                // on, it is switched off. Otherwise Ambient Occlusion is inverted.
-                if (_Bloom.active = _Bloom.active)
+                // If Bloom is on, it is switched off. Otherwise Ambient Occlusion is inverted.
+                if (_Bloom.active)
                 {
                     _Bloom.active = !_Bloom.active;
                 }
-                else if (_AmbientOcclusion.active = !_AmbientOcclusion.active)
+                else
                 {
-                    _AmbientOcclusion.active = _AmbientOcclusion.active;
+                    _AmbientOcclusion.active = !_AmbientOcclusion.active;
                 }
             SLIDER.Change = false;
         }
@@ -59,13 +58,13 @@ public class Settings : MonoBehaviour
         if (SLIDER.i == 2 && SLIDER.Change == true)
         {
             // If Ambient Occlusion is on, it is switched off. Otherwise Color Grading is inverted.
-            if (_AmbientOcclusion.active = _AmbientOcclusion.active)
+            if (_AmbientOcclusion.active)
             {
                 _AmbientOcclusion.active = !_AmbientOcclusion.active;
             }
-            else if (_ColorGrading.active = !_ColorGrading.active)
+            else
             {
-                _ColorGrading.active = _ColorGrading.active;
+                _ColorGrading.active = !_ColorGrading.active;
             }
             SLIDER.Change = false;
         }
@@ -73,22 +72,19 @@ public class Settings : MonoBehaviour
         if (SLIDER.i == 1 && SLIDER.Change == true)
         {
             // Color Grading is switched off if on, and then Vignette is always inverted.
-            if(_ColorGrading.active = _ColorGrading.active)
+            if(_ColorGrading.active)
             {
                 _ColorGrading.active = !_ColorGrading.active;
             }     
 
-            if (_Vignette.active = !_Vignette.active)
-            {
-                _Vignette.active = _Vignette.active;
-            }
+            _Vignette.active = !_Vignette.active;
             SLIDER.Change = false;
         }
 
         if (SLIDER.i == 0 && SLIDER.Change == true)
         {
             // Vignette is switched off if on. Otherwise nothing changes.
-            if (_Vignette.active = _Vignette.active)
+            if (_Vignette.active)
             {
                 _Vignette.active = !_Vignette.active;
             }
