@@ -1,7 +1,5 @@
-using System.Numerics;
 using UnityEngine;
 using static Fight;
-using Vector2 = UnityEngine.Vector2;
 
 public class Buy : MonoBehaviour
 { // Start is called before the first frame update
